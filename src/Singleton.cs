@@ -100,6 +100,9 @@ namespace ValtaLin
 
         public virtual void Reset()
         {
+            // The editor sends Reset too, on adding or resetting the component; Destroy fails there.
+            if (!Application.isPlaying)
+                return;
             destroyFromReset = true;
             Destroy(gameObject);
         }

@@ -181,6 +181,9 @@ namespace UnityEngine
 
     public static class Application
     {
+        // The stand-in has no editor: it is always playing.
+        public static bool isPlaying => true;
+
         // The engine's part when a game quits.
         public static void Quit()
         {

@@ -84,8 +84,8 @@ namespace ValtaLin
                 return 0;
 
             columnCount = 1;
-            var firstChildPrefab = layout.transform.GetChild(0).GetComponent<RectTransform>();
-            var firstChildPos = firstChildPrefab.anchoredPosition;
+            var firstChildRect = layout.transform.GetChild(0).GetComponent<RectTransform>();
+            var firstChildPos = firstChildRect.anchoredPosition;
             
             for (int i = 1; i < layout.transform.childCount; i++)
             {
@@ -113,8 +113,8 @@ namespace ValtaLin
                 return 0;
 
             rowCount = 1;
-            var firstChildPrefab = layout.transform.GetChild(0).GetComponent<RectTransform>();
-            var firstChildPos = firstChildPrefab.anchoredPosition;
+            var firstChildRect = layout.transform.GetChild(0).GetComponent<RectTransform>();
+            var firstChildPos = firstChildRect.anchoredPosition;
             
             for (int i = 1; i < layout.transform.childCount; i++)
             {
